@@ -1,0 +1,97 @@
+using System;
+using System.Collections;
+using System.Runtime.CompilerServices;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class LevelCountdown : MonoBehaviour
+{
+	public GUIText TimeText;
+
+	public int CountupTimer;
+
+	public GUIText winText;
+
+	/// <summary>
+	/// Static and set back in Start; once false, the coroutine loop ends.
+	/// </summary>
+	public static bool checkWin = true;
+
+	public static int TotalTime;
+
+	public virtual void Awake()
+	{
+		// Start launches the coroutine again, so two instances run and each second can be
+		// subtracted twice.
+		StartCoroutine_Auto(TimerSystem());
+	}
+
+	public virtual void Start()
+	{
+		StartCoroutine_Auto(TimerSystem());
+		LevelCountdown.TotalTime = 0;
+		LevelCountdown.checkWin = true;
+		((Behaviour)winText).enabled = false;
+		int playerX = checked((int)GameObject.FindWithTag("Player").transform.position.x);
+		int finishX = checked((int)GameObject.FindWithTag("Finish").transform.position.x);
+		// This one allows a second per 15 units, so 300 units give 20.
+		CountupTimer = checked((int)Mathf.Round((float)((finishX - playerX) / 15)));
+	}
+
+	public virtual void Update()
+	{
+		// Keeps playing the lose animation once time has run out.
+		if (LevelCountdown.checkWin != true && LevelCountdown.TotalTime == 0)
+		{
+			GameObject gameObject = GameObject.Find("migid@running");
+			gameObject.animation.CrossFade("lose", 0.2f);
+		}
+	}
+
+	public static void WinLoseDisplay()
+	{
+		RuntimeServices.SetProperty(GameObject.Find("distanceBonus").GetComponent("GUIText"), "enabled", true);
+		RuntimeServices.SetProperty(GameObject.Find("timeBonus").GetComponent("GUIText"), "enabled", true);
+		RuntimeServices.SetProperty(GameObject.Find("TotalScore").GetComponent("GUIText"), "enabled", true);
+		RuntimeServices.SetProperty(GameObject.Find("distanceBonus").GetComponent("GUIText"), "text", RuntimeServices.op_Addition("Total Distance: ", checked(ingame_GUI.totalDistance + 1)));
+		// Time bonus uses this class's TotalTime, not ScoreSystem.FinalTime.
+		RuntimeServices.SetProperty(GameObject.Find("timeBonus").GetComponent("GUIText"), "text", RuntimeServices.op_Addition("Total Time Bonus: ", checked(LevelCountdown.TotalTime * 10)));
+		RuntimeServices.SetProperty(GameObject.Find("TotalScore").GetComponent("GUIText"), "text", RuntimeServices.op_Addition("Level Score: ", checked(ingame_GUI.totalDistance + 1 + LevelCountdown.TotalTime * 10)));
+		RuntimeServices.SetProperty(GameObject.Find("Sparks").GetComponent("ParticleRenderer"), "enabled", false);
+		RuntimeServices.SetProperty(GameObject.Find("Fluffy Smoke").GetComponent("ParticleRenderer"), "enabled", false);
+	}
+
+	public virtual IEnumerator TimerSystem()
+	{
+		while (LevelCountdown.checkWin)
+		{
+			yield return (object)new WaitForSeconds((float)1);
+			// Shows the value from before the decrement, so the first tick shows the full budget.
+			int countupTimer = CountupTimer;
+			CountupTimer = checked(countupTimer - 1);
+			int startTime = countupTimer;
+			LevelCountdown.TotalTime = startTime;
+			int minutes = startTime / 60;
+			int seconds = startTime % 60;
+			// Time up only applies if the finish trigger has not fired.
+			if (startTime <= 0 && end_point.PlayerTrigger != true)
+			{
+				LevelCountdown.checkWin = false;
+				auto_run.speed = 0;
+				((Behaviour)winText).enabled = true;
+				winText.text = "TIME UP";
+				WinLoseDisplay();
+			}
+			if (seconds < 10)
+			{
+				TimeText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Time: ", minutes), " : 0"), seconds);
+			}
+			else if (seconds > 9)
+			{
+				TimeText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Time: ", minutes), " : "), seconds);
+			}
+			print(seconds);
+		}
+	}
+}

@@ -1,0 +1,24 @@
+using System;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+
+[Serializable]
+public class PositionOverride : MonoBehaviour
+{
+	/// <summary>
+	/// Pins the object to fixed z and y every frame, overriding any other movement on those axes.
+	/// </summary>
+	public virtual void Update()
+	{
+		float targetZ = 2.672678f;
+		Vector3 position = ((Component)((Component)(object)this).transform).position;
+		position.z = targetZ;
+		((Component)((Component)(object)this).transform).position = position;
+
+		// Only x stays free, so the object follows horizontal motion alone.
+		float targetY = 4.403383f;
+		Vector3 obj = ((Component)((Component)(object)this).transform).position;
+		obj.y = targetY;
+		((Component)((Component)(object)this).transform).position = obj;
+	}
+}

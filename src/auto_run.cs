@@ -1,0 +1,150 @@
+using System;
+using System.Collections;
+using UnityEngine;
+using UnityScript.Lang;
+using Boo.Lang.Runtime;
+
+[Serializable]
+public class auto_run : MonoBehaviour
+{
+	public float jumpSpeed;
+
+	public float gravity;
+
+	public AudioClip JumpingAudio;
+
+	private Vector3 moveDirection;
+
+	public static float speed = 6f;
+
+	public static float pureSpeed = 2f;
+
+	public auto_run()
+	{
+		jumpSpeed = 8f;
+		gravity = 20f;
+		moveDirection = Vector3.zero;
+	}
+
+	public virtual void Start()
+	{
+		// Sparks are hidden until a slide starts; this needs a GameObject named "Sparks" in the
+		// scene.
+		RuntimeServices.SetProperty(GameObject.Find("Sparks").GetComponent("ParticleRenderer"), "enabled", false);
+		// The statics are reset on each load, because static values carry over from a previous
+		// run.
+		speed = 6;
+		pureSpeed = 2f;
+		StartCoroutine(startup());
+	}
+
+	public virtual void Update()
+	{
+		CharacterController x = (CharacterController)GetComponent(typeof(CharacterController));
+		GameObject y = GameObject.Find("migid@running");
+		// Forward is pureSpeed, later multiplied by speed, so a speed of 0 stops all motion, jumps
+		// included.
+		moveDirection = new Vector3(movement(), 0, pureSpeed);
+		moveDirection = transform.TransformDirection(moveDirection);
+		moveDirection *= speed;
+		if (Input.GetButton("Jump") && speed != 0)
+		{
+			moveDirection.y = jumpSpeed;
+			y.animation.CrossFade("jumping", 0.1f);
+			// The sound plays only on the grounded press frame; holding Jump keeps y at jumpSpeed,
+			// which lets the player rise while held.
+			if (x.isGrounded && Input.GetButtonDown("Jump") && speed != 0)
+			{
+				audio.PlayOneShot(JumpingAudio);
+				y.animation.CrossFade(ingame_GUI.runningAnimation(), 0.1f);
+				RuntimeServices.SetProperty(GameObject.Find("Sparks").GetComponent("ParticleRenderer"), "enabled", false);
+			}
+		}
+
+		// Returns to the running clip once the jump lands or any clip ends.
+		if (!y.animation.isPlaying || (x.isGrounded && y.animation.IsPlaying("jumping"))) y.animation.CrossFade(ingame_GUI.runningAnimation(), 0.1f);
+		moveDirection.y = moveDirection.y - gravity * Time.deltaTime;
+		x.Move(moveDirection * Time.deltaTime);
+		ClampPosition();
+		// MaxSpeed caps pureSpeed at 20. At +0.1 every 0.3 s from 2, the cap is reached after
+		// about 54 s.
+		MaxSpeed(20);
+		// A new coroutine starts every frame; the release branch waits 0.5 s before restoring the
+		// sparks and the run clip.
+		StartCoroutine(Sliding());
+		CollisionChecking();
+	}
+
+	public virtual void ClampPosition()
+	{
+		// Keeps the runner between z = -5 and 0 whatever the controller move does.
+		float x = Mathf.Clamp(transform.position.z, -5, 0);
+		var _tmp0 = transform.position;
+		_tmp0.z = x;
+		transform.position = _tmp0;
+	}
+
+	public virtual IEnumerator startup()
+	{
+		CharacterController controller = (CharacterController)GetComponent(typeof(CharacterController));
+		// Sets the collider sizes for running; Sliding and CollisionChecking switch between the
+		// slide size and the taller size.
+		controller.height = 2.474852f;
+		controller.radius = 0.5041583f;
+		controller.center = new Vector3(0, 0.6919348f, -5.99719f);
+		while (true)
+		{
+			yield return new WaitForSeconds(0.3f);
+			pureSpeed += 0.1f;
+		}
+	}
+
+	public virtual void MaxSpeed(object maxSpeed)
+	{
+		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", pureSpeed, maxSpeed))) pureSpeed = RuntimeServices.UnboxSingle(maxSpeed);
+	}
+
+	public virtual IEnumerator Sliding()
+	{
+		CharacterController controller = (CharacterController)GetComponent(typeof(CharacterController));
+		GameObject Player = GameObject.Find("migid@running");
+		if (Input.GetButton("down") && controller.isGrounded && speed != 0)
+		{
+			controller.radius = 0.5f;
+			controller.height = 1;
+			controller.center = new Vector3(0, -0.05446939f, -5.312335f);
+			Player.animation.CrossFade("slidepress", 0.1f);
+			RuntimeServices.SetProperty(GameObject.Find("Sparks").GetComponent("ParticleRenderer"), "enabled", true);
+		}
+		else if (Input.GetButtonUp("down") && Player.animation.IsPlaying("slidepress") && speed != 0)
+		{
+			Player.animation.CrossFade("sliderelease", 0.1f);
+			yield return new WaitForSeconds(0.5f);
+			RuntimeServices.SetProperty(GameObject.Find("Sparks").GetComponent("ParticleRenderer"), "enabled", false);
+			Player.animation.CrossFade(ingame_GUI.runningAnimation(), 0.1f);
+		}
+	}
+
+	public virtual void CollisionChecking()
+	{
+		CharacterController x = (CharacterController)GetComponent(typeof(CharacterController));
+		GameObject y = GameObject.Find("migid@running");
+		if (y.animation.IsPlaying("jumping") || y.animation.IsPlaying("run") || y.animation.IsPlaying("fastrun"))
+		{
+			x.height = 3.456097f;
+			x.radius = 0.6841582f;
+			x.center = new Vector3(0, 1.10274f, -5.99719f);
+		}
+	}
+
+	public virtual float movement()
+	{
+		CharacterController x = (CharacterController)GetComponent(typeof(CharacterController));
+		int y = 0;
+		// Lanes are x = -5 (left), 0 (center) and 5 (right). The 999999 factor makes the lerp snap
+		// there at once, and the lane changes only while grounded.
+		if (x.isGrounded && !(Input.GetAxis("Horizontal") >= 0) && speed != 0) y = -5;
+		else if (x.isGrounded && !(Input.GetAxis("Horizontal") <= 0) && speed != 0) y = 5;
+		return Mathf.Lerp(transform.position.x, y, 999999 * Time.deltaTime);
+	}
+}

@@ -1,0 +1,98 @@
+using System;
+using System.Runtime.CompilerServices;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class forward_raycasting : MonoBehaviour
+{
+	/// <summary>
+	/// Casting comes before the height fix, so this frame's ray uses last frame's height.
+	/// </summary>
+	public virtual void Update()
+	{
+		RayCasting();
+		checkAnimation();
+	}
+
+	public virtual void RayCasting()
+	{
+		RaycastHit hitInfo = default(RaycastHit);
+		GameObject gameObject = GameObject.Find("migid@running");
+		Vector3 forward = Vector3.forward;
+		RaycastHit hit = default;
+		// A short 1-unit ray along local forward catches trip hazards.
+		if (Physics.Raycast(((Component)((Component)(object)this).transform).position, ((Component)((Component)(object)this).transform).TransformDirection(forward), out hit, (float)1))
+		{
+			hitInfo = hit;
+			// Puddles trip the runner too, but only in this forward check.
+			if (((Component)hitInfo.collider).gameObject.tag == "obstacle" || ((Component)hitInfo.collider).gameObject.tag == "puddle")
+			{
+				gameObject.animation.CrossFade("tripping", 0.1f);
+				animationHit(hitInfo.collider);
+				print("forward raycasting");
+				auto_run.pureSpeed = 2;
+			}
+			else if (((Component)hitInfo.collider).gameObject.tag == "scaffoldingBox")
+			{
+				gameObject.animation.CrossFade("tripping", 0.1f);
+				((Component)hitInfo.collider).animation.CrossFade("Take 001", 0.2f);
+				print("forward raycasting");
+				auto_run.pureSpeed = 2;
+			}
+		}
+		else
+		{
+			// Only when nothing is within 1 unit, a longer 10-unit ray opens automatic doors ahead
+			// of the runner.
+			Vector3 forward2 = Vector3.forward;
+			if (Physics.Raycast(((Component)((Component)(object)this).transform).position, ((Component)((Component)(object)this).transform).TransformDirection(forward2), out hitInfo, (float)10) && ((Component)hitInfo.collider).gameObject.tag == "autoDoor")
+			{
+				((Component)hitInfo.collider).animation.CrossFade("Take 001", 0.2f);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Same name table as body_raycasting; keep the two in step.
+	/// </summary>
+	public virtual void animationHit(object rayCast)
+	{
+		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(rayCast, "name"), "obs_exta_boy1_walking") || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(rayCast, "name"), "obs_extra_boy2_walking"))
+		{
+			UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(rayCast, "animation"), "CrossFade", new object[2] { "fall", 0.2f }, typeof(MonoBehaviour));
+		}
+		else if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(rayCast, "name"), "obs_extra_girl_walking") || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(rayCast, "name"), "obs_extra_girl2_walking"))
+		{
+			UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(rayCast, "animation"), "CrossFade", new object[2] { "fall", 0.2f }, typeof(MonoBehaviour));
+		}
+		else if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(rayCast, "name"), "obs_granny") || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(rayCast, "name"), "obs_granny_ps3") || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(rayCast, "name"), "obs_walking_granny") || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(rayCast, "name"), "obs_walking_granny_ps3"))
+		{
+			UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(rayCast, "animation"), "CrossFade", new object[2] { "fall", 0.2f }, typeof(MonoBehaviour));
+		}
+	}
+
+	/// <summary>
+	/// Lowers the sensor while sliding so low obstacles still line up with the ray.
+	/// </summary>
+	public virtual void checkAnimation()
+	{
+		bool expected = true;
+		// Sliding is true only while "slidepress" plays; any other state uses the standing height.
+		if (((Component)((Component)(object)this).gameObject).animation.IsPlaying("slidepress") != expected)
+		{
+			float standingY = -0.7329407f;
+			Vector3 localPosition = ((Component)((Component)(object)this).transform).localPosition;
+			localPosition.y = standingY;
+			((Component)((Component)(object)this).transform).localPosition = localPosition;
+		}
+		else if (((Component)((Component)(object)this).gameObject).animation.IsPlaying("slidepress"))
+		{
+			float slidingY = -0.5101543f;
+			Vector3 obj = ((Component)((Component)(object)this).transform).localPosition;
+			obj.y = slidingY;
+			((Component)((Component)(object)this).transform).localPosition = obj;
+		}
+	}
+}

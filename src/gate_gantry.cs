@@ -1,0 +1,35 @@
+using System;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+
+[Serializable]
+public class gate_gantry : MonoBehaviour
+{
+	/// <summary>
+	/// Runs in LateUpdate, after movement has happened this frame.
+	/// </summary>
+	public virtual void LateUpdate()
+	{
+		RayCasting();
+	}
+
+	public virtual void RayCasting()
+	{
+		RaycastHit hitInfo = default(RaycastHit);
+		Vector3 position = ((Component)((Component)(object)this).transform).position;
+		Vector3 position2 = ((Component)((Component)(object)this).transform).position;
+		RaycastHit hit = default;
+		// The position is used both as origin and as direction, so the ray points away from the
+		// world origin.
+		if (Physics.Raycast(position, position2, out hit, (float)1))
+		{
+			hitInfo = hit;
+			if (((Component)hitInfo.collider).gameObject.tag == "playerModel")
+			{
+				// The gate removes itself once the player model reaches it, which lowers the
+				// gantry count.
+				UnityEngine.Object.Destroy((UnityEngine.Object)(object)((Component)(object)this).gameObject);
+			}
+		}
+	}
+}

@@ -1,0 +1,36 @@
+using System;
+using System.Runtime.CompilerServices;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class gate_gantryGUI : MonoBehaviour
+{
+	public GUIText gantryCountText;
+
+	public static int gantryAmount;
+
+	/// <summary>
+	/// Counts again every frame because gates are destroyed as they are passed.
+	/// </summary>
+	public virtual void Update()
+	{
+		GantryAmtChecking();
+		gantryCountText.text = RuntimeServices.op_Addition("Gate's Left: ", gantryAmount);
+	}
+
+	public virtual void GantryAmtChecking()
+	{
+		GameObject[] gantries = GameObject.FindGameObjectsWithTag("gantry");
+		int count = 0;
+		int i = 0;
+		// The loop leaves gantryAmount at tag count minus one; with no tagged gates it keeps its
+		// previous value.
+		for (int length = Extensions.get_length((Array)(object)gantries); length > i; i = checked(i + 1))
+		{
+			count = checked(count + 1);
+			gantryAmount = checked(count - 1);
+		}
+	}
+}

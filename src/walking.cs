@@ -1,0 +1,67 @@
+using System;
+using System.Collections;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class walking : MonoBehaviour
+{
+	public bool WalkingCheck;
+
+	public walking()
+	{
+		WalkingCheck = true;
+	}
+
+	public virtual void Update()
+	{
+		int x = 0;
+		var _tmp1 = transform.eulerAngles;
+		_tmp1.x = x;
+		transform.eulerAngles = _tmp1;
+		// Pins the walker to a fixed height and zero pitch every frame.
+		float z = -5.35148f;
+		var _tmp2 = transform.position;
+		_tmp2.y = z;
+		transform.position = _tmp2;
+		DestroySelf();
+	}
+
+	public virtual IEnumerator Start()
+	{
+		// Every walker except the granny prefab plays "walk".
+		if (gameObject.name != "obs_walking_granny(Clone)") gameObject.animation.CrossFade("walk", 0.2f);
+		while (WalkingCheck)
+		{
+			yield return new WaitForSeconds(0.03f);
+			WalkingSystem();
+		}
+	}
+
+	public virtual void WalkingSystem()
+	{
+		// At a yaw of exactly 270 the walker moves -x; under 100 it moves +x by 0.1 every 0.03 s.
+		// Other yaws stand still.
+		if (transform.eulerAngles.y == 270)
+		{
+			float x = transform.position.x - 0.1f;
+			var _tmp3 = transform.position;
+			_tmp3.x = x;
+			transform.position = _tmp3;
+		}
+		else if (!(transform.eulerAngles.y >= 100))
+		{
+			float z = transform.position.x + 0.1f;
+			var _tmp4 = transform.position;
+			_tmp4.x = z;
+			transform.position = _tmp4;
+		}
+	}
+
+	public virtual void DestroySelf()
+	{
+		// The walker is destroyed once x leaves the range (-30.09558, 22.68894).
+		if (!(transform.position.x <= -30.09558f) && transform.position.x < 22.68894f) return;
+		Destroy(gameObject);
+	}
+}
