@@ -32,6 +32,8 @@ public class ingame_GUI : MonoBehaviour {
 			
 		    yield return new WaitForSeconds(timeDelay);
 			
+			if(!EndGame) break;
+			
 			totalDistance += 1;
 			
 			// The timer only raises speed to 70; ResetSpeed caps at 90.

@@ -17,8 +17,8 @@ public class timer : MonoBehaviour
 	public virtual void Update()
 	{
 		GameObject gameObject = GameObject.Find("migid@running");
-		int minutes = default;
-		int seconds = default;
+		int minutes = timer.TotalTime / 60;
+		int seconds = timer.TotalTime % 60;
 		// Counting stops once speed is zero, so the display freezes on win or lose.
 		if (auto_run.speed != 0)
 		{
