@@ -20,18 +20,11 @@ public class LevelCountdown : MonoBehaviour
 
 	public static int TotalTime;
 
-	public virtual void Awake()
-	{
-		// Start launches the coroutine again, so two instances run and each second can be
-		// subtracted twice.
-		StartCoroutine_Auto(TimerSystem());
-	}
-
 	public virtual void Start()
 	{
-		StartCoroutine_Auto(TimerSystem());
 		LevelCountdown.TotalTime = 0;
 		LevelCountdown.checkWin = true;
+		StartCoroutine_Auto(TimerSystem());
 		((Behaviour)winText).enabled = false;
 		int playerX = checked((int)GameObject.FindWithTag("Player").transform.position.x);
 		int finishX = checked((int)GameObject.FindWithTag("Finish").transform.position.x);
@@ -67,11 +60,14 @@ public class LevelCountdown : MonoBehaviour
 		while (LevelCountdown.checkWin)
 		{
 			yield return (object)new WaitForSeconds((float)1);
+			// Counts only while the run is on, as timer does, so the time and the bonus stop at the finish.
+			if (auto_run.speed == 0) continue;
 			// Shows the value from before the decrement, so the first tick shows the full budget.
 			int countupTimer = CountupTimer;
 			CountupTimer = checked(countupTimer - 1);
 			int startTime = countupTimer;
 			LevelCountdown.TotalTime = startTime;
+			ScoreSystem.FinalTime = startTime;
 			int minutes = startTime / 60;
 			int seconds = startTime % 60;
 			// Time up only applies if the finish trigger has not fired.
