@@ -47,14 +47,15 @@ namespace UnityEngine
 			var now = new HashSet<Collider>();
 			foreach (var c in Engine.Colliders())
 			{
-				if (c.transform.root == transform.root || Min.x > c.Max.x || Max.x < c.Min.x || Min.z > c.Max.z || Max.z < c.Min.z) continue;
+				Vector3 min = c.Min, max = c.Max;
+				if (c.transform.root == transform.root || Min.x > max.x || Max.x < min.x || Min.z > max.z || Max.z < min.z) continue;
 				if (c.isTrigger)
 				{
-					if (Min.y <= c.Max.y && Max.y >= c.Min.y) now.Add(c);
+					if (Min.y <= max.y && Max.y >= min.y) now.Add(c);
 				}
-				else if (motion.y <= 0 && Min.y < c.Max.y && bottom + StepOffset >= c.Max.y)
+				else if (motion.y <= 0 && Min.y < max.y && bottom + StepOffset >= max.y)
 				{
-					transform.position += new Vector3(0, c.Max.y - Min.y, 0);
+					transform.position += new Vector3(0, max.y - Min.y, 0);
 					isGrounded = true;
 				}
 			}
