@@ -116,7 +116,6 @@ public static class Scenes
 		Prop<travelator>("travelator", at(0.6f), -1.3f, 0, "Untagged", float.NaN);
 		Clips(Prop<scaffolding>("scaffolding", at(0.65f), -1.3f, -3.89324f, "scaffoldingBox", 1, 1, 3), "Take 001");
 		foreach (var share in new[] { 0.2f, 0.45f, 0.7f }) Obj("gate", at(share), 0, -1.25f, "gantry").AddComponent<gate_gantry>();
-		Obj("finish_gantry", length, 0, -1.25f, "gantry");
 		var door = Obj("end_auto_door_v3", length - 5, 0, -2.5f, "autoDoor");
 		Box(door, 0.5f, 6, 12, 0);
 		Clips(door, "Take 001");

@@ -42,17 +42,20 @@ public class auto_run : MonoBehaviour
 	{
 		CharacterController x = (CharacterController)GetComponent(typeof(CharacterController));
 		GameObject y = GameObject.Find("migid@running");
-		// Forward is pureSpeed, later multiplied by speed, so a speed of 0 stops all motion, jumps
-		// included.
+		// Forward is pureSpeed, later multiplied by speed, so a speed of 0 stops the run and starts no
+		// jump.
+		float rise = moveDirection.y;
 		moveDirection = new Vector3(movement(), 0, pureSpeed);
 		moveDirection = transform.TransformDirection(moveDirection);
 		moveDirection *= speed;
+		// In the air the vertical speed carries over, so gravity brings a jump back down.
+		if (!x.isGrounded) moveDirection.y = rise;
 		if (Input.GetButton("Jump") && speed != 0)
 		{
-			moveDirection.y = jumpSpeed;
+			// A jump only takes off from the ground; holding Jump in the air keeps the jumping clip.
+			if (x.isGrounded) moveDirection.y = jumpSpeed;
 			y.animation.CrossFade("jumping", 0.1f);
-			// The sound plays only on the grounded press frame; holding Jump keeps y at jumpSpeed,
-			// which lets the player rise while held.
+			// The sound plays only on the grounded press frame.
 			if (x.isGrounded && Input.GetButtonDown("Jump") && speed != 0)
 			{
 				audio.PlayOneShot(JumpingAudio);

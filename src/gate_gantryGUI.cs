@@ -25,12 +25,10 @@ public class gate_gantryGUI : MonoBehaviour
 		GameObject[] gantries = GameObject.FindGameObjectsWithTag("gantry");
 		int count = 0;
 		int i = 0;
-		// The loop leaves gantryAmount at tag count minus one; with no tagged gates it keeps its
-		// previous value.
 		for (int length = Extensions.get_length((Array)(object)gantries); length > i; i = checked(i + 1))
 		{
 			count = checked(count + 1);
-			gantryAmount = checked(count - 1);
 		}
+		gantryAmount = count;
 	}
 }

@@ -40,9 +40,9 @@ public class walking : MonoBehaviour
 
 	public virtual void WalkingSystem()
 	{
-		// At a yaw of exactly 270 the walker moves -x; under 100 it moves +x by 0.1 every 0.03 s.
-		// Other yaws stand still.
-		if (transform.eulerAngles.y == 270)
+		// At a yaw of 270 (to the nearest degree, as a yaw read back from a rotation is seldom exact)
+		// the walker moves -x; under 100 it moves +x by 0.1 every 0.03 s. Other yaws stand still.
+		if (Mathf.Round(transform.eulerAngles.y) == 270)
 		{
 			float x = transform.position.x - 0.1f;
 			var _tmp3 = transform.position;

@@ -64,6 +64,7 @@ public class walking_granny : MonoBehaviour {
 			position.z = zFix;
 			this.transform.position = position;
 			int roateFix = 180;
+			direction = roateFix;
 			Vector3 angles = this.transform.eulerAngles;
 			angles.y = roateFix;
 			this.transform.eulerAngles = angles;
@@ -75,6 +76,7 @@ public class walking_granny : MonoBehaviour {
 			position.z = zFix;
 			this.transform.position = position;
 			int roateFix = 0;
+			direction = roateFix;
 			Vector3 angles = this.transform.eulerAngles;
 			angles.y = roateFix;
 			this.transform.eulerAngles = angles;

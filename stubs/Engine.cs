@@ -42,6 +42,7 @@ namespace UnityEngine
 		/// <summary>Starts a new game: forgets every object, takes the scenes in build order and loads the first.</summary>
 		public static void Boot(params (string name, Action build)[] buildOrder)
 		{
+			foreach (var g in objects) g.destroyed = true;
 			objects.Clear();
 			routines.Clear();
 			doomed.Clear();

@@ -100,6 +100,8 @@ public class JobTests
 		Assert.Equal(1, body.height);
 		Game.Play("0.2 Jump");
 		Assert.True(player.position.y > 0);
+		Game.Play("2 Jump");
+		Assert.InRange(player.position.y, -1, 2);
 		Assert.Contains("audio: jump", Game.Log.ToString());
 		auto_run.pureSpeed = 25;
 		Game.Play("0");
@@ -172,7 +174,8 @@ public class JobTests
 		Assert.Contains("Gate's Left: 3", Game.Play("0.1"));
 		Game.RunTo(125);
 		Assert.Contains("Gate's Left: 2", Game.Play("0"));
-		Assert.Equal(new[] { 270f, 420f, 600f }, GameObject.FindGameObjectsWithTag("gantry").Select(g => g.transform.position.x));
+		Assert.Equal(new[] { 270f, 420f }, GameObject.FindGameObjectsWithTag("gantry").Select(g => g.transform.position.x));
+		Assert.Contains("Gate's Left: 0", Game.Dodge());
 	}
 
 	[Fact]
