@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 
 [Serializable]
@@ -15,10 +14,10 @@ public class BackgroundMusic : MonoBehaviour
 	{
 		if (kept)
 		{
-			UnityEngine.Object.Destroy((UnityEngine.Object)((Component)((Component)(object)this).transform).gameObject);
+			UnityEngine.Object.Destroy(transform.gameObject);
 			return;
 		}
 		kept = this;
-		UnityEngine.Object.DontDestroyOnLoad((UnityEngine.Object)((Component)((Component)(object)this).transform).gameObject);
+		UnityEngine.Object.DontDestroyOnLoad(transform.gameObject);
 	}
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Runtime.CompilerServices;
 using Boo.Lang.Runtime;
 using UnityEngine;
 
@@ -25,11 +24,11 @@ public class LevelCountdown : MonoBehaviour
 		LevelCountdown.TotalTime = 0;
 		LevelCountdown.checkWin = true;
 		StartCoroutine_Auto(TimerSystem());
-		((Behaviour)winText).enabled = false;
+		winText.enabled = false;
 		int playerX = checked((int)GameObject.FindWithTag("Player").transform.position.x);
 		int finishX = checked((int)GameObject.FindWithTag("Finish").transform.position.x);
 		// This one allows a second per 15 units, so 300 units give 20.
-		CountupTimer = checked((int)Mathf.Round((float)((finishX - playerX) / 15)));
+		CountupTimer = checked((int)Mathf.Round((finishX - playerX) / 15));
 	}
 
 	public virtual void Update()
@@ -59,7 +58,7 @@ public class LevelCountdown : MonoBehaviour
 	{
 		while (LevelCountdown.checkWin)
 		{
-			yield return (object)new WaitForSeconds((float)1);
+			yield return new WaitForSeconds(1);
 			// Counts only while the run is on, as timer does, so the time and the bonus stop at the finish.
 			if (auto_run.speed == 0) continue;
 			// Shows the value from before the decrement, so the first tick shows the full budget.
@@ -75,7 +74,7 @@ public class LevelCountdown : MonoBehaviour
 			{
 				LevelCountdown.checkWin = false;
 				auto_run.speed = 0;
-				((Behaviour)winText).enabled = true;
+				winText.enabled = true;
 				winText.text = "TIME UP";
 				WinLoseDisplay();
 			}

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 
 [Serializable]
@@ -15,7 +14,7 @@ public class ObstacleSensor : MonoBehaviour
 		RaycastHit hitInfo = default(RaycastHit);
 		Vector3 forward = Vector3.forward;
 		// Looks 10 units along world forward and slows the runner early, before contact.
-		if (Physics.Raycast(((Component)((Component)(object)this).transform).position, forward, out hitInfo, (float)10) && ((Component)hitInfo.collider).gameObject.tag == "obstacle")
+		if (Physics.Raycast(transform.position, forward, out hitInfo, 10) && hitInfo.collider.gameObject.tag == "obstacle")
 		{
 			auto_run.pureSpeed = 2;
 		}

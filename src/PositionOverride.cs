@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 
 [Serializable]
@@ -11,14 +10,14 @@ public class PositionOverride : MonoBehaviour
 	public virtual void Update()
 	{
 		float targetZ = 2.672678f;
-		Vector3 position = ((Component)((Component)(object)this).transform).position;
+		Vector3 position = transform.position;
 		position.z = targetZ;
-		((Component)((Component)(object)this).transform).position = position;
+		transform.position = position;
 
 		// Only x stays free, so the object follows horizontal motion alone.
 		float targetY = 4.403383f;
-		Vector3 obj = ((Component)((Component)(object)this).transform).position;
+		Vector3 obj = transform.position;
 		obj.y = targetY;
-		((Component)((Component)(object)this).transform).position = obj;
+		transform.position = obj;
 	}
 }

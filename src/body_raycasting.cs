@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
@@ -23,24 +22,24 @@ public class body_raycasting : MonoBehaviour
 		// far.
 		Vector3 direction = new Vector3(1f, 1f, 1f);
 		RaycastHit hit = default;
-		if (Physics.Raycast(((Component)((Component)(object)this).transform).position, direction, out hit, (float)3))
+		if (Physics.Raycast(transform.position, direction, out hit, 3))
 		{
 			hitInfo = hit;
 			// Every frame the ray keeps touching an obstacle, the trip crossfade restarts and
 			// pureSpeed is set to 2 again.
-			if (((Component)hitInfo.collider).gameObject.tag == "obstacle")
+			if (hitInfo.collider.gameObject.tag == "obstacle")
 			{
 				gameObject.animation.CrossFade("tripping", 0.1f);
 				animationHit(hitInfo.collider);
 				// Slows the runner; the speed is shared through a static field on auto_run.
 				auto_run.pureSpeed = 2;
 			}
-			else if (((Component)hitInfo.collider).gameObject.tag == "scaffoldingBox")
+			else if (hitInfo.collider.gameObject.tag == "scaffoldingBox")
 			{
 				// A scaffolding box trips the runner and plays its own first clip, but never gets
 				// a fall animation.
 				gameObject.animation.CrossFade("tripping", 0.1f);
-				((Component)hitInfo.collider).animation.CrossFade("Take 001", 0.2f);
+				hitInfo.collider.animation.CrossFade("Take 001", 0.2f);
 				auto_run.pureSpeed = 2;
 			}
 		}

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 
 [Serializable]
@@ -10,6 +9,6 @@ public class do_not_destroy_on_load : MonoBehaviour
 	/// </summary>
 	public virtual void Awake()
 	{
-		UnityEngine.Object.DontDestroyOnLoad((UnityEngine.Object)((Component)((Component)(object)this).transform).gameObject);
+		UnityEngine.Object.DontDestroyOnLoad(transform.gameObject);
 	}
 }

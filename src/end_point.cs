@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
@@ -15,7 +14,7 @@ public class end_point : MonoBehaviour
 	public virtual void OnTriggerEnter(Collider other)
 	{
 		GameObject gameObject = GameObject.Find("migid@running");
-		if (((Component)other).CompareTag("Player"))
+		if (other.CompareTag("Player"))
 		{
 			// Stopping speed also stops the timer, which only counts while speed is nonzero.
 			auto_run.speed = 0;
@@ -35,7 +34,7 @@ public class end_point : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerStay(Collider other)
 	{
-		if (((Component)other).CompareTag("Player"))
+		if (other.CompareTag("Player"))
 		{
 			GameObject.Find("migid@running").animation.CrossFade("win", 0.2f);
 		}

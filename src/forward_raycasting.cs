@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
@@ -23,21 +22,21 @@ public class forward_raycasting : MonoBehaviour
 		Vector3 forward = Vector3.forward;
 		RaycastHit hit = default;
 		// A short 1-unit ray along local forward catches trip hazards.
-		if (Physics.Raycast(((Component)((Component)(object)this).transform).position, ((Component)((Component)(object)this).transform).TransformDirection(forward), out hit, (float)1))
+		if (Physics.Raycast(transform.position, transform.TransformDirection(forward), out hit, 1))
 		{
 			hitInfo = hit;
 			// Puddles trip the runner too, but only in this forward check.
-			if (((Component)hitInfo.collider).gameObject.tag == "obstacle" || ((Component)hitInfo.collider).gameObject.tag == "puddle")
+			if (hitInfo.collider.gameObject.tag == "obstacle" || hitInfo.collider.gameObject.tag == "puddle")
 			{
 				gameObject.animation.CrossFade("tripping", 0.1f);
 				animationHit(hitInfo.collider);
 				print("forward raycasting");
 				auto_run.pureSpeed = 2;
 			}
-			else if (((Component)hitInfo.collider).gameObject.tag == "scaffoldingBox")
+			else if (hitInfo.collider.gameObject.tag == "scaffoldingBox")
 			{
 				gameObject.animation.CrossFade("tripping", 0.1f);
-				((Component)hitInfo.collider).animation.CrossFade("Take 001", 0.2f);
+				hitInfo.collider.animation.CrossFade("Take 001", 0.2f);
 				print("forward raycasting");
 				auto_run.pureSpeed = 2;
 			}
@@ -47,9 +46,9 @@ public class forward_raycasting : MonoBehaviour
 			// Only when nothing is within 1 unit, a longer 10-unit ray opens automatic doors ahead
 			// of the runner.
 			Vector3 forward2 = Vector3.forward;
-			if (Physics.Raycast(((Component)((Component)(object)this).transform).position, ((Component)((Component)(object)this).transform).TransformDirection(forward2), out hitInfo, (float)10) && ((Component)hitInfo.collider).gameObject.tag == "autoDoor")
+			if (Physics.Raycast(transform.position, transform.TransformDirection(forward2), out hitInfo, 10) && hitInfo.collider.gameObject.tag == "autoDoor")
 			{
-				((Component)hitInfo.collider).animation.CrossFade("Take 001", 0.2f);
+				hitInfo.collider.animation.CrossFade("Take 001", 0.2f);
 			}
 		}
 	}
@@ -80,19 +79,19 @@ public class forward_raycasting : MonoBehaviour
 	{
 		bool expected = true;
 		// Sliding is true only while "slidepress" plays; any other state uses the standing height.
-		if (((Component)((Component)(object)this).gameObject).animation.IsPlaying("slidepress") != expected)
+		if (gameObject.animation.IsPlaying("slidepress") != expected)
 		{
 			float standingY = -0.7329407f;
-			Vector3 localPosition = ((Component)((Component)(object)this).transform).localPosition;
+			Vector3 localPosition = transform.localPosition;
 			localPosition.y = standingY;
-			((Component)((Component)(object)this).transform).localPosition = localPosition;
+			transform.localPosition = localPosition;
 		}
-		else if (((Component)((Component)(object)this).gameObject).animation.IsPlaying("slidepress"))
+		else if (gameObject.animation.IsPlaying("slidepress"))
 		{
 			float slidingY = -0.5101543f;
-			Vector3 obj = ((Component)((Component)(object)this).transform).localPosition;
+			Vector3 obj = transform.localPosition;
 			obj.y = slidingY;
-			((Component)((Component)(object)this).transform).localPosition = obj;
+			transform.localPosition = obj;
 		}
 	}
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 
 [Serializable]
@@ -16,19 +15,19 @@ public class gate_gantry : MonoBehaviour
 	public virtual void RayCasting()
 	{
 		RaycastHit hitInfo = default(RaycastHit);
-		Vector3 position = ((Component)((Component)(object)this).transform).position;
-		Vector3 position2 = ((Component)((Component)(object)this).transform).position;
+		Vector3 position = transform.position;
+		Vector3 position2 = transform.position;
 		RaycastHit hit = default;
 		// The position is used both as origin and as direction, so the ray points away from the
 		// world origin.
-		if (Physics.Raycast(position, position2, out hit, (float)1))
+		if (Physics.Raycast(position, position2, out hit, 1))
 		{
 			hitInfo = hit;
-			if (((Component)hitInfo.collider).gameObject.tag == "playerModel")
+			if (hitInfo.collider.gameObject.tag == "playerModel")
 			{
 				// The gate removes itself once the player model reaches it, which lowers the
 				// gantry count.
-				UnityEngine.Object.Destroy((UnityEngine.Object)(object)((Component)(object)this).gameObject);
+				UnityEngine.Object.Destroy(gameObject);
 			}
 		}
 	}

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
@@ -25,7 +24,7 @@ public class gate_gantryGUI : MonoBehaviour
 		GameObject[] gantries = GameObject.FindGameObjectsWithTag("gantry");
 		int count = 0;
 		int i = 0;
-		for (int length = Extensions.get_length((Array)(object)gantries); length > i; i = checked(i + 1))
+		for (int length = Extensions.get_length(gantries); length > i; i = checked(i + 1))
 		{
 			count = checked(count + 1);
 		}

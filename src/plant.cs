@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 
 [Serializable]
@@ -13,9 +12,9 @@ public class plant : MonoBehaviour
 	public virtual void destroySelf()
 	{
 		// Removes the plant once it lies 30 or more units behind the player on x.
-		if (!(((Component)((Component)(object)this).transform).position.x + (float)30 > GameObject.FindWithTag("Player").transform.position.x))
+		if (!(transform.position.x + 30 > GameObject.FindWithTag("Player").transform.position.x))
 		{
-			UnityEngine.Object.Destroy((UnityEngine.Object)((Component)(object)this).gameObject);
+			UnityEngine.Object.Destroy(gameObject);
 		}
 	}
 }

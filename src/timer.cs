@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using Boo.Lang.Runtime;
 using UnityEngine;
 
@@ -23,7 +22,7 @@ public class timer : MonoBehaviour
 		if (auto_run.speed != 0)
 		{
 			// Remaining time is the budget minus seconds since level load, truncated toward zero.
-			int remaining = checked((int)((float)CountupTimer - Time.timeSinceLevelLoad));
+			int remaining = checked((int)(CountupTimer - Time.timeSinceLevelLoad));
 			timer.TotalTime = remaining;
 			minutes = remaining / 60;
 			seconds = remaining % 60;
@@ -34,7 +33,7 @@ public class timer : MonoBehaviour
 				auto_run.speed = 0;
 				end_point.WinLoseDisplay();
 				gameObject.animation.CrossFade("lose", 0.2f);
-				((Behaviour)winText).enabled = true;
+				winText.enabled = true;
 				winText.text = "YOU LOSE";
 			}
 		}
@@ -53,12 +52,12 @@ public class timer : MonoBehaviour
 	public virtual void Start()
 	{
 		timer.TotalTime = 0;
-		((Behaviour)winText).enabled = false;
+		winText.enabled = false;
 		int playerX = checked((int)GameObject.FindWithTag("Player").transform.position.x);
 		int finishX = checked((int)GameObject.FindWithTag("Finish").transform.position.x);
 		// One second of budget per 20 units of distance; integer division comes first, so 390
 		// units give 19.
-		CountupTimer = checked((int)Mathf.Round((float)((finishX - playerX) / 20)));
+		CountupTimer = checked((int)Mathf.Round((finishX - playerX) / 20));
 	}
 
 	public virtual void NewTimeSystem()
@@ -72,12 +71,12 @@ public class timer : MonoBehaviour
 		}
 		if (ratio >= 2f)
 		{
-			((Component)this).guiText.material.color = Color.white;
+			guiText.material.color = Color.white;
 			return;
 		}
 		if (ratio < 2f)
 		{
-			((Component)this).guiText.material.color = Color.red;
+			guiText.material.color = Color.red;
 		}
 	}
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 
 [Serializable]
@@ -10,7 +9,7 @@ public class travelator : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		((Renderer)((Component)(object)this).renderer).enabled = false;
+		renderer.enabled = false;
 	}
 
 	public virtual void Update()
@@ -22,18 +21,18 @@ public class travelator : MonoBehaviour
 	public virtual void destroySelf()
 	{
 		// Removed once 30 or more units behind the player.
-		if (!(((Component)((Component)(object)this).transform).position.x + (float)30 > GameObject.FindWithTag("Player").transform.position.x))
+		if (!(transform.position.x + 30 > GameObject.FindWithTag("Player").transform.position.x))
 		{
-			UnityEngine.Object.Destroy((UnityEngine.Object)((Component)(object)this).gameObject);
+			UnityEngine.Object.Destroy(gameObject);
 		}
 	}
 
 	public virtual void ShowObstacle()
 	{
 		// Shown once the player is less than 150 units before it on x; it never hides again.
-		if (!(GameObject.FindWithTag("Player").transform.position.x + (float)150 <= ((Component)((Component)(object)this).transform).position.x))
+		if (!(GameObject.FindWithTag("Player").transform.position.x + 150 <= transform.position.x))
 		{
-			((Renderer)((Component)(object)this).renderer).enabled = true;
+			renderer.enabled = true;
 		}
 	}
 }

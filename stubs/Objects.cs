@@ -84,9 +84,6 @@ namespace UnityEngine
 
 		public Renderer renderer => GetComponent<Renderer>();
 
-		/// <summary>The decompiled scripts cast a GameObject to Component to reach its shortcuts.</summary>
-		public static explicit operator Component(GameObject g) => g.transform;
-
 		public Component AddComponent(Type componentType)
 		{
 			var c = (Component)Activator.CreateInstance(componentType);
@@ -146,21 +143,6 @@ namespace UnityEngine
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 
 		public bool CompareTag(string tag) => gameObject.CompareTag(tag);
-
-		// The decompiled scripts cast transform to Component before these three: they are the Transform's.
-		public Vector3 position
-		{
-			get => transform.position;
-			set => transform.position = value;
-		}
-
-		public Vector3 localPosition
-		{
-			get => transform.localPosition;
-			set => transform.localPosition = value;
-		}
-
-		public Vector3 TransformDirection(Vector3 direction) => transform.TransformDirection(direction);
 	}
 
 	public class Behaviour : Component
@@ -198,7 +180,7 @@ namespace UnityEngine
 
 		Vector3 euler;
 
-		public new Vector3 localPosition;
+		public Vector3 localPosition;
 
 		public Vector3 localScale = new Vector3(1, 1, 1);
 
@@ -215,7 +197,7 @@ namespace UnityEngine
 
 		internal Transform root => parentTransform == null ? this : parentTransform.root;
 
-		public new Vector3 position
+		public Vector3 position
 		{
 			get => parentTransform == null ? localPosition : parentTransform.position + parentTransform.rotation * localPosition;
 			set => localPosition = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * (value - parentTransform.position);
@@ -248,6 +230,6 @@ namespace UnityEngine
 			}
 		}
 
-		public new Vector3 TransformDirection(Vector3 direction) => rotation * direction;
+		public Vector3 TransformDirection(Vector3 direction) => rotation * direction;
 	}
 }
