@@ -62,9 +62,8 @@ public class LevelCountdown : MonoBehaviour
 			// Counts only while the run is on, as timer does, so the time and the bonus stop at the finish.
 			if (auto_run.speed == 0) continue;
 			// Shows the value from before the decrement, so the first tick shows the full budget.
-			int countupTimer = CountupTimer;
-			CountupTimer = checked(countupTimer - 1);
-			int startTime = countupTimer;
+			int startTime = CountupTimer;
+			CountupTimer = checked(startTime - 1);
 			LevelCountdown.TotalTime = startTime;
 			ScoreSystem.FinalTime = startTime;
 			int minutes = startTime / 60;

@@ -11,10 +11,9 @@ public class ObstacleSensor : MonoBehaviour
 
 	public virtual void CastingHit()
 	{
-		RaycastHit hitInfo = default(RaycastHit);
-		Vector3 forward = Vector3.forward;
+		RaycastHit hitInfo;
 		// Looks 10 units along world forward and slows the runner early, before contact.
-		if (Physics.Raycast(transform.position, forward, out hitInfo, 10) && hitInfo.collider.gameObject.tag == "obstacle")
+		if (Physics.Raycast(transform.position, Vector3.forward, out hitInfo, 10) && hitInfo.collider.gameObject.tag == "obstacle")
 		{
 			auto_run.pureSpeed = 2;
 		}

@@ -16,15 +16,13 @@ public class body_raycasting : MonoBehaviour
 
 	public virtual void RayCasting()
 	{
-		RaycastHit hitInfo = default(RaycastHit);
+		RaycastHit hitInfo;
 		GameObject gameObject = GameObject.Find("migid@running");
 		// The ray goes diagonally up, forward and sideways, not straight ahead, and only 3 units
 		// far.
 		Vector3 direction = new Vector3(1f, 1f, 1f);
-		RaycastHit hit = default;
-		if (Physics.Raycast(transform.position, direction, out hit, 3))
+		if (Physics.Raycast(transform.position, direction, out hitInfo, 3))
 		{
-			hitInfo = hit;
 			// Every frame the ray keeps touching an obstacle, the trip crossfade restarts and
 			// pureSpeed is set to 2 again.
 			if (hitInfo.collider.gameObject.tag == "obstacle")

@@ -17,14 +17,11 @@ public class forward_raycasting : MonoBehaviour
 
 	public virtual void RayCasting()
 	{
-		RaycastHit hitInfo = default(RaycastHit);
+		RaycastHit hitInfo;
 		GameObject gameObject = GameObject.Find("migid@running");
-		Vector3 forward = Vector3.forward;
-		RaycastHit hit = default;
 		// A short 1-unit ray along local forward catches trip hazards.
-		if (Physics.Raycast(transform.position, transform.TransformDirection(forward), out hit, 1))
+		if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hitInfo, 1))
 		{
-			hitInfo = hit;
 			// Puddles trip the runner too, but only in this forward check.
 			if (hitInfo.collider.gameObject.tag == "obstacle" || hitInfo.collider.gameObject.tag == "puddle")
 			{
@@ -45,8 +42,7 @@ public class forward_raycasting : MonoBehaviour
 		{
 			// Only when nothing is within 1 unit, a longer 10-unit ray opens automatic doors ahead
 			// of the runner.
-			Vector3 forward2 = Vector3.forward;
-			if (Physics.Raycast(transform.position, transform.TransformDirection(forward2), out hitInfo, 10) && hitInfo.collider.gameObject.tag == "autoDoor")
+			if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hitInfo, 10) && hitInfo.collider.gameObject.tag == "autoDoor")
 			{
 				hitInfo.collider.animation.CrossFade("Take 001", 0.2f);
 			}
@@ -77,9 +73,8 @@ public class forward_raycasting : MonoBehaviour
 	/// </summary>
 	public virtual void checkAnimation()
 	{
-		bool expected = true;
 		// Sliding is true only while "slidepress" plays; any other state uses the standing height.
-		if (gameObject.animation.IsPlaying("slidepress") != expected)
+		if (!gameObject.animation.IsPlaying("slidepress"))
 		{
 			float standingY = -0.7329407f;
 			Vector3 localPosition = transform.localPosition;

@@ -14,15 +14,11 @@ public class gate_gantry : MonoBehaviour
 
 	public virtual void RayCasting()
 	{
-		RaycastHit hitInfo = default(RaycastHit);
-		Vector3 position = transform.position;
-		Vector3 position2 = transform.position;
-		RaycastHit hit = default;
+		RaycastHit hitInfo;
 		// The position is used both as origin and as direction, so the ray points away from the
 		// world origin.
-		if (Physics.Raycast(position, position2, out hit, 1))
+		if (Physics.Raycast(transform.position, transform.position, out hitInfo, 1))
 		{
-			hitInfo = hit;
 			if (hitInfo.collider.gameObject.tag == "playerModel")
 			{
 				// The gate removes itself once the player model reaches it, which lowers the

@@ -119,8 +119,6 @@ public class ingame_GUI : MonoBehaviour {
 	/// </summary>
 	public static string runningAnimation(){
 		
-		GameObject ggChild = GameObject.Find ("migid@running");
-				
 		string animationCheck = "run";		
 		
 		if (totalSpeed >= 30 && end_point.PlayerTrigger == false ) {

@@ -33,7 +33,6 @@ public class ingame_button : MonoBehaviour
 
 	public virtual void PausedSystem()
 	{
-		bool x = true;
 		// Only toggles when timeScale and PausedCheck agree; if either is changed elsewhere alone,
 		// the pause key stops responding.
 		if (Time.timeScale == 1 && !PausedCheck)
@@ -44,7 +43,7 @@ public class ingame_button : MonoBehaviour
 			WinText.text = "PAUSED";
 			ReturnMainTexture.enabled = true;
 		}
-		else if (Time.timeScale == 0 && PausedCheck == x)
+		else if (Time.timeScale == 0 && PausedCheck)
 		{
 			Time.timeScale = 1f;
 			PausedCheck = false;

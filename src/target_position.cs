@@ -79,17 +79,14 @@ public class target_position : MonoBehaviour
 
 	public virtual void SpawnScoreSystem()
 	{
-		bool x;
 		if (!GameObject.Find("ScoreSystem(Clone)"))
 		{
 			Instantiate(ScoreSystemPrefab, new Vector3(1000, 1000, 100), Quaternion.identity);
-			x = true;
 		}
 
 		if (!GameObject.Find("LockSystem(Clone)"))
 		{
 			Instantiate(LockSystemPrefab, new Vector3(1000, 1000, 100), Quaternion.identity);
-			x = true;
 		}
 	}
 
