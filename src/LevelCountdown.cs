@@ -36,8 +36,8 @@ public class LevelCountdown : MonoBehaviour
 		// Keeps playing the lose animation once time has run out.
 		if (LevelCountdown.checkWin != true && LevelCountdown.TotalTime == 0)
 		{
-			GameObject gameObject = GameObject.Find("migid@running");
-			gameObject.animation.CrossFade("lose", 0.2f);
+			GameObject runner = GameObject.Find("migid@running");
+			runner.animation.CrossFade("lose", 0.2f);
 		}
 	}
 
@@ -62,14 +62,14 @@ public class LevelCountdown : MonoBehaviour
 			// Counts only while the run is on, as timer does, so the time and the bonus stop at the finish.
 			if (auto_run.speed == 0) continue;
 			// Shows the value from before the decrement, so the first tick shows the full budget.
-			int startTime = CountupTimer;
-			CountupTimer = checked(startTime - 1);
-			LevelCountdown.TotalTime = startTime;
-			ScoreSystem.FinalTime = startTime;
-			int minutes = startTime / 60;
-			int seconds = startTime % 60;
+			int remaining = CountupTimer;
+			CountupTimer = checked(remaining - 1);
+			LevelCountdown.TotalTime = remaining;
+			ScoreSystem.FinalTime = remaining;
+			int minutes = remaining / 60;
+			int seconds = remaining % 60;
 			// Time up only applies if the finish trigger has not fired.
-			if (startTime <= 0 && end_point.PlayerTrigger != true)
+			if (remaining <= 0 && end_point.PlayerTrigger != true)
 			{
 				LevelCountdown.checkWin = false;
 				auto_run.speed = 0;

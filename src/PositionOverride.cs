@@ -16,8 +16,8 @@ public class PositionOverride : MonoBehaviour
 
 		// Only x stays free, so the object follows horizontal motion alone.
 		float targetY = 4.403383f;
-		Vector3 obj = transform.position;
-		obj.y = targetY;
-		transform.position = obj;
+		position = transform.position;
+		position.y = targetY;
+		transform.position = position;
 	}
 }

@@ -40,8 +40,8 @@ public class auto_run : MonoBehaviour
 
 	public virtual void Update()
 	{
-		CharacterController x = (CharacterController)GetComponent(typeof(CharacterController));
-		GameObject y = GameObject.Find("migid@running");
+		CharacterController controller = (CharacterController)GetComponent(typeof(CharacterController));
+		GameObject runner = GameObject.Find("migid@running");
 		// Forward is pureSpeed, later multiplied by speed, so a speed of 0 stops the run and starts no
 		// jump.
 		float rise = moveDirection.y;
@@ -49,25 +49,25 @@ public class auto_run : MonoBehaviour
 		moveDirection = transform.TransformDirection(moveDirection);
 		moveDirection *= speed;
 		// In the air the vertical speed carries over, so gravity brings a jump back down.
-		if (!x.isGrounded) moveDirection.y = rise;
+		if (!controller.isGrounded) moveDirection.y = rise;
 		if (Input.GetButton("Jump") && speed != 0)
 		{
 			// A jump only takes off from the ground; holding Jump in the air keeps the jumping clip.
-			if (x.isGrounded) moveDirection.y = jumpSpeed;
-			y.animation.CrossFade("jumping", 0.1f);
+			if (controller.isGrounded) moveDirection.y = jumpSpeed;
+			runner.animation.CrossFade("jumping", 0.1f);
 			// The sound plays only on the grounded press frame.
-			if (x.isGrounded && Input.GetButtonDown("Jump") && speed != 0)
+			if (controller.isGrounded && Input.GetButtonDown("Jump") && speed != 0)
 			{
 				audio.PlayOneShot(JumpingAudio);
-				y.animation.CrossFade(ingame_GUI.runningAnimation(), 0.1f);
+				runner.animation.CrossFade(ingame_GUI.runningAnimation(), 0.1f);
 				RuntimeServices.SetProperty(GameObject.Find("Sparks").GetComponent("ParticleRenderer"), "enabled", false);
 			}
 		}
 
 		// Returns to the running clip once the jump lands or any clip ends.
-		if (!y.animation.isPlaying || (x.isGrounded && y.animation.IsPlaying("jumping"))) y.animation.CrossFade(ingame_GUI.runningAnimation(), 0.1f);
+		if (!runner.animation.isPlaying || (controller.isGrounded && runner.animation.IsPlaying("jumping"))) runner.animation.CrossFade(ingame_GUI.runningAnimation(), 0.1f);
 		moveDirection.y = moveDirection.y - gravity * Time.deltaTime;
-		x.Move(moveDirection * Time.deltaTime);
+		controller.Move(moveDirection * Time.deltaTime);
 		ClampPosition();
 		// MaxSpeed caps pureSpeed at 20. At +0.1 every 0.3 s from 2, the cap is reached after
 		// about 54 s.
@@ -81,10 +81,10 @@ public class auto_run : MonoBehaviour
 	public virtual void ClampPosition()
 	{
 		// Keeps the runner between z = -5 and 0 whatever the controller move does.
-		float x = Mathf.Clamp(transform.position.z, -5, 0);
-		var _tmp0 = transform.position;
-		_tmp0.z = x;
-		transform.position = _tmp0;
+		float z = Mathf.Clamp(transform.position.z, -5, 0);
+		var position = transform.position;
+		position.z = z;
+		transform.position = position;
 	}
 
 	public virtual IEnumerator startup()
@@ -110,44 +110,44 @@ public class auto_run : MonoBehaviour
 	public virtual IEnumerator Sliding()
 	{
 		CharacterController controller = (CharacterController)GetComponent(typeof(CharacterController));
-		GameObject Player = GameObject.Find("migid@running");
+		GameObject runner = GameObject.Find("migid@running");
 		if (Input.GetButton("down") && controller.isGrounded && speed != 0)
 		{
 			controller.radius = 0.5f;
 			controller.height = 1;
 			controller.center = new Vector3(0, -0.05446939f, -5.312335f);
-			Player.animation.CrossFade("slidepress", 0.1f);
+			runner.animation.CrossFade("slidepress", 0.1f);
 			RuntimeServices.SetProperty(GameObject.Find("Sparks").GetComponent("ParticleRenderer"), "enabled", true);
 		}
-		else if (Input.GetButtonUp("down") && Player.animation.IsPlaying("slidepress") && speed != 0)
+		else if (Input.GetButtonUp("down") && runner.animation.IsPlaying("slidepress") && speed != 0)
 		{
-			Player.animation.CrossFade("sliderelease", 0.1f);
+			runner.animation.CrossFade("sliderelease", 0.1f);
 			yield return new WaitForSeconds(0.5f);
 			RuntimeServices.SetProperty(GameObject.Find("Sparks").GetComponent("ParticleRenderer"), "enabled", false);
-			Player.animation.CrossFade(ingame_GUI.runningAnimation(), 0.1f);
+			runner.animation.CrossFade(ingame_GUI.runningAnimation(), 0.1f);
 		}
 	}
 
 	public virtual void CollisionChecking()
 	{
-		CharacterController x = (CharacterController)GetComponent(typeof(CharacterController));
-		GameObject y = GameObject.Find("migid@running");
-		if (y.animation.IsPlaying("jumping") || y.animation.IsPlaying("run") || y.animation.IsPlaying("fastrun"))
+		CharacterController controller = (CharacterController)GetComponent(typeof(CharacterController));
+		GameObject runner = GameObject.Find("migid@running");
+		if (runner.animation.IsPlaying("jumping") || runner.animation.IsPlaying("run") || runner.animation.IsPlaying("fastrun"))
 		{
-			x.height = 3.456097f;
-			x.radius = 0.6841582f;
-			x.center = new Vector3(0, 1.10274f, -5.99719f);
+			controller.height = 3.456097f;
+			controller.radius = 0.6841582f;
+			controller.center = new Vector3(0, 1.10274f, -5.99719f);
 		}
 	}
 
 	public virtual float movement()
 	{
-		CharacterController x = (CharacterController)GetComponent(typeof(CharacterController));
-		int y = 0;
+		CharacterController controller = (CharacterController)GetComponent(typeof(CharacterController));
+		int lane = 0;
 		// Lanes are x = -5 (left), 0 (center) and 5 (right). The 999999 factor makes the lerp snap
 		// there at once, and the lane changes only while grounded.
-		if (x.isGrounded && !(Input.GetAxis("Horizontal") >= 0) && speed != 0) y = -5;
-		else if (x.isGrounded && !(Input.GetAxis("Horizontal") <= 0) && speed != 0) y = 5;
-		return Mathf.Lerp(transform.position.x, y, 999999 * Time.deltaTime);
+		if (controller.isGrounded && !(Input.GetAxis("Horizontal") >= 0) && speed != 0) lane = -5;
+		else if (controller.isGrounded && !(Input.GetAxis("Horizontal") <= 0) && speed != 0) lane = 5;
+		return Mathf.Lerp(transform.position.x, lane, 999999 * Time.deltaTime);
 	}
 }

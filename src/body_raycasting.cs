@@ -17,7 +17,7 @@ public class body_raycasting : MonoBehaviour
 	public virtual void RayCasting()
 	{
 		RaycastHit hitInfo;
-		GameObject gameObject = GameObject.Find("migid@running");
+		GameObject runner = GameObject.Find("migid@running");
 		// The ray goes diagonally up, forward and sideways, not straight ahead, and only 3 units
 		// far.
 		Vector3 direction = new Vector3(1f, 1f, 1f);
@@ -27,7 +27,7 @@ public class body_raycasting : MonoBehaviour
 			// pureSpeed is set to 2 again.
 			if (hitInfo.collider.gameObject.tag == "obstacle")
 			{
-				gameObject.animation.CrossFade("tripping", 0.1f);
+				runner.animation.CrossFade("tripping", 0.1f);
 				animationHit(hitInfo.collider);
 				// Slows the runner; the speed is shared through a static field on auto_run.
 				auto_run.pureSpeed = 2;
@@ -36,7 +36,7 @@ public class body_raycasting : MonoBehaviour
 			{
 				// A scaffolding box trips the runner and plays its own first clip, but never gets
 				// a fall animation.
-				gameObject.animation.CrossFade("tripping", 0.1f);
+				runner.animation.CrossFade("tripping", 0.1f);
 				hitInfo.collider.animation.CrossFade("Take 001", 0.2f);
 				auto_run.pureSpeed = 2;
 			}

@@ -8,14 +8,14 @@ public class distanceTest : MonoBehaviour {
 		// Subtracting a negative offset shifts x forward; for x = 10 playerMiddle is 15.361035.
 		float playerMiddle = this.transform.position.x - -5.361035f;
 		
-		GameObject ggChild = GameObject.Find ("end_auto_door_v3");
+		GameObject endDoor = GameObject.Find ("end_auto_door_v3");
 		
 		// The int cast truncates toward zero, so a gap between -1 and 0 prints as 0.
-		int ggTest = (int) (ggChild.transform.position.x - playerMiddle);
+		int gap = (int) (endDoor.transform.position.x - playerMiddle);
 		
-		if (ggTest >= 0)
+		if (gap >= 0)
 		{
-		print (ggTest);
+		print (gap);
 		}
 	}
 }

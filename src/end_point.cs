@@ -13,12 +13,12 @@ public class end_point : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		GameObject gameObject = GameObject.Find("migid@running");
+		GameObject runner = GameObject.Find("migid@running");
 		if (other.CompareTag("Player"))
 		{
 			// Stopping speed also stops the timer, which only counts while speed is nonzero.
 			auto_run.speed = 0;
-			gameObject.animation.CrossFade("win", 0.2f);
+			runner.animation.CrossFade("win", 0.2f);
 			// Set before the display so the timer will not also declare a loss.
 			end_point.PlayerTrigger = true;
 			RuntimeServices.SetProperty(GameObject.Find("Win&Lose").GetComponent("GUIText"), "enabled", true);

@@ -18,21 +18,21 @@ public class forward_raycasting : MonoBehaviour
 	public virtual void RayCasting()
 	{
 		RaycastHit hitInfo;
-		GameObject gameObject = GameObject.Find("migid@running");
+		GameObject runner = GameObject.Find("migid@running");
 		// A short 1-unit ray along local forward catches trip hazards.
 		if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hitInfo, 1))
 		{
 			// Puddles trip the runner too, but only in this forward check.
 			if (hitInfo.collider.gameObject.tag == "obstacle" || hitInfo.collider.gameObject.tag == "puddle")
 			{
-				gameObject.animation.CrossFade("tripping", 0.1f);
+				runner.animation.CrossFade("tripping", 0.1f);
 				animationHit(hitInfo.collider);
 				print("forward raycasting");
 				auto_run.pureSpeed = 2;
 			}
 			else if (hitInfo.collider.gameObject.tag == "scaffoldingBox")
 			{
-				gameObject.animation.CrossFade("tripping", 0.1f);
+				runner.animation.CrossFade("tripping", 0.1f);
 				hitInfo.collider.animation.CrossFade("Take 001", 0.2f);
 				print("forward raycasting");
 				auto_run.pureSpeed = 2;
@@ -84,9 +84,9 @@ public class forward_raycasting : MonoBehaviour
 		else if (gameObject.animation.IsPlaying("slidepress"))
 		{
 			float slidingY = -0.5101543f;
-			Vector3 obj = transform.localPosition;
-			obj.y = slidingY;
-			transform.localPosition = obj;
+			Vector3 localPosition = transform.localPosition;
+			localPosition.y = slidingY;
+			transform.localPosition = localPosition;
 		}
 	}
 }

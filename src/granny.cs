@@ -30,9 +30,9 @@ public class granny : MonoBehaviour {
 			Vector3 position = this.transform.position;
 			position.z = zFix;
 			this.transform.position = position;
-			int roateFix = 180;
+			int rotateFix = 180;
 			Vector3 angles = this.transform.eulerAngles;
-			angles.y = roateFix;
+			angles.y = rotateFix;
 			this.transform.eulerAngles = angles;
 		}
 		else if(this.transform.position.z < -5)
@@ -41,9 +41,9 @@ public class granny : MonoBehaviour {
 			Vector3 position = this.transform.position;
 			position.z = zFix;
 			this.transform.position = position;
-			int roateFix = 0;
+			int rotateFix = 0;
 			Vector3 angles = this.transform.eulerAngles;
-			angles.y = roateFix;
+			angles.y = rotateFix;
 			this.transform.eulerAngles = angles;
 		}
 	}

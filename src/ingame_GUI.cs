@@ -106,10 +106,10 @@ public class ingame_GUI : MonoBehaviour {
 	}
 	
 	public void GameEnd(){
-		GameObject ggChild = GameObject.Find ("migid@running");
+		GameObject runner = GameObject.Find ("migid@running");
 		// Once this stops the loop in Start, distance and speed are frozen for the rest of the
 		// run.
-		if(ggChild.animation.IsPlaying("win") || ggChild.animation.IsPlaying("lose") || auto_run.speed == 0){
+		if(runner.animation.IsPlaying("win") || runner.animation.IsPlaying("lose") || auto_run.speed == 0){
 			EndGame = false;
 		}
 	}

@@ -15,7 +15,7 @@ public class timer : MonoBehaviour
 
 	public virtual void Update()
 	{
-		GameObject gameObject = GameObject.Find("migid@running");
+		GameObject runner = GameObject.Find("migid@running");
 		int minutes = timer.TotalTime / 60;
 		int seconds = timer.TotalTime % 60;
 		// Counting stops once speed is zero, so the display freezes on win or lose.
@@ -32,7 +32,7 @@ public class timer : MonoBehaviour
 			{
 				auto_run.speed = 0;
 				end_point.WinLoseDisplay();
-				gameObject.animation.CrossFade("lose", 0.2f);
+				runner.animation.CrossFade("lose", 0.2f);
 				winText.enabled = true;
 				winText.text = "YOU LOSE";
 			}

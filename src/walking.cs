@@ -15,15 +15,15 @@ public class walking : MonoBehaviour
 
 	public virtual void Update()
 	{
-		int x = 0;
-		var _tmp1 = transform.eulerAngles;
-		_tmp1.x = x;
-		transform.eulerAngles = _tmp1;
+		int xFix = 0;
+		var angles = transform.eulerAngles;
+		angles.x = xFix;
+		transform.eulerAngles = angles;
 		// Pins the walker to a fixed height and zero pitch every frame.
-		float z = -5.35148f;
-		var _tmp2 = transform.position;
-		_tmp2.y = z;
-		transform.position = _tmp2;
+		float yFix = -5.35148f;
+		var position = transform.position;
+		position.y = yFix;
+		transform.position = position;
 		DestroySelf();
 	}
 
@@ -45,16 +45,16 @@ public class walking : MonoBehaviour
 		if (Mathf.Round(transform.eulerAngles.y) == 270)
 		{
 			float x = transform.position.x - 0.1f;
-			var _tmp3 = transform.position;
-			_tmp3.x = x;
-			transform.position = _tmp3;
+			var position = transform.position;
+			position.x = x;
+			transform.position = position;
 		}
 		else if (!(transform.eulerAngles.y >= 100))
 		{
-			float z = transform.position.x + 0.1f;
-			var _tmp4 = transform.position;
-			_tmp4.x = z;
-			transform.position = _tmp4;
+			float x = transform.position.x + 0.1f;
+			var position = transform.position;
+			position.x = x;
+			transform.position = position;
 		}
 	}
 

@@ -63,10 +63,10 @@ public class walking_granny : MonoBehaviour {
 			Vector3 position = this.transform.position;
 			position.z = zFix;
 			this.transform.position = position;
-			int roateFix = 180;
-			direction = roateFix;
+			int rotateFix = 180;
+			direction = rotateFix;
 			Vector3 angles = this.transform.eulerAngles;
-			angles.y = roateFix;
+			angles.y = rotateFix;
 			this.transform.eulerAngles = angles;
 		}
 		else if(this.transform.position.z < -5)
@@ -75,10 +75,10 @@ public class walking_granny : MonoBehaviour {
 			Vector3 position = this.transform.position;
 			position.z = zFix;
 			this.transform.position = position;
-			int roateFix = 0;
-			direction = roateFix;
+			int rotateFix = 0;
+			direction = rotateFix;
 			Vector3 angles = this.transform.eulerAngles;
-			angles.y = roateFix;
+			angles.y = rotateFix;
 			this.transform.eulerAngles = angles;
 		}
 	}
