@@ -4,8 +4,6 @@ using System;
 
 [Serializable]
 public class floor_background : UnityEngine.MonoBehaviour {
-	public floor_background() {
-	}
 	public virtual void Awake() {
 		GetComponent<UnityEngine.Renderer>().enabled = false;
 	}
@@ -27,7 +25,5 @@ public class floor_background : UnityEngine.MonoBehaviour {
 		if (UnityEngine.GameObject.FindWithTag("Player").transform.position.x + 50 > transform.position.x) {
 			GetComponent<UnityEngine.Renderer>().enabled = true;
 		}
-	}
-	public virtual void Main() {
 	}
 }

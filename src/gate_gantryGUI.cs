@@ -24,7 +24,7 @@ public class gate_gantryGUI : MonoBehaviour
 		GameObject[] gantries = GameObject.FindGameObjectsWithTag("gantry");
 		int count = 0;
 		int i = 0;
-		for (int length = Extensions.get_length(gantries); length > i; i = checked(i + 1))
+		for (int length = gantries.Length; length > i; i = checked(i + 1))
 		{
 			count = checked(count + 1);
 		}

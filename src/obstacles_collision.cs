@@ -2,8 +2,6 @@ using System;
 
 [Serializable]
 public class obstacles_collision : UnityEngine.MonoBehaviour {
-	public obstacles_collision() {
-	}
 	public virtual void Awake() {
 		GetComponent<UnityEngine.Renderer>().enabled = false;
 	}
@@ -15,7 +13,5 @@ public class obstacles_collision : UnityEngine.MonoBehaviour {
 		if (UnityEngine.GameObject.FindWithTag("Player").transform.position.x + 50 > transform.position.x) {
 			GetComponent<UnityEngine.Renderer>().enabled = true;
 		}
-	}
-	public virtual void Main() {
 	}
 }

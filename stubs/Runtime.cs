@@ -1,5 +1,5 @@
 // Stand-in for the UnityScript runtime that the scripts compiled from UnityScript call
-// (Boo.Lang.Runtime.RuntimeServices, UnityScript.Lang.UnityRuntimeServices and UnityScript.Lang.Extensions):
+// (Boo.Lang.Runtime.RuntimeServices and UnityScript.Lang.UnityRuntimeServices):
 // late binding by reflection and numeric conversion, with only the members that src/ calls.
 using System;
 using System.Linq;
@@ -88,14 +88,6 @@ namespace UnityScript.Lang
 			var method = target.GetType().GetMethods().First(m => m.Name == name && m.GetParameters().Length == args.Length);
 			var parameters = method.GetParameters();
 			return method.Invoke(target, args.Select((a, i) => RuntimeServices.Coerce(a, parameters[i].ParameterType)).ToArray());
-		}
-	}
-
-	public static class Extensions
-	{
-		public static int get_length(Array array)
-		{
-			return array.Length;
 		}
 	}
 }
